@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class myscript : MonoBehaviour {
+	Vector3 vc;
+	Vector3 vc1;
+	// Use this for initialization
+	void Start () {
+		// Stores the starting position.
+		vc = transform.position;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
