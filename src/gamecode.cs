@@ -54,6 +54,7 @@ public class gamecode : MonoBehaviour {
 		// "carselect" is 1-based, so a stored 0 or a value above cars1.Length throws here before
 		// Start runs.
 		cars1 [PlayerPrefs.GetInt ("carselect")-1].SetActive (true);
+		PlayerPrefs.SetInt ("cars", totalenemy);
 		}
 	void Start () {
 		carfornumber = FindObjectsOfType<car_number> ();
@@ -157,7 +158,7 @@ public class gamecode : MonoBehaviour {
 	}
 	void Update () {
 		if (Application.loadedLevel != 3) {
-			lap.text = (laps + 1) + "/" + totallap;
+			lap.text = (cars.laps [0] + 1) + "/" + totallap;
 		}
 		else 
 		{
@@ -239,7 +240,7 @@ public class gamecode : MonoBehaviour {
 			PlayerPrefs.SetInt ("cash",PlayerPrefs.GetInt("cash")+10000);
 			wonprice.text =PlayerPrefs.GetInt("cash")+"$";
 
-			if (PlayerPrefs.GetInt ("lap") <= PlayerPrefs.GetInt ("levelunlock"))
+			if (PlayerPrefs.GetInt ("lappref") <= PlayerPrefs.GetInt ("levelunlock"))
 				PlayerPrefs.SetInt ("levelunlock", PlayerPrefs.GetInt ("levelunlock") + 1);
 			winpanel.SetActive (true);
 			gamenext = false;

@@ -21,7 +21,7 @@ public class lapcounter : MonoBehaviour {
 	int pos;
 	// Use this for initialization
 	void Start () {
-		lapstotal = PlayerPrefs.GetInt ("lap");
+		lapstotal = PlayerPrefs.GetInt ("lappref");
 		// One slot for each AI car, in the order they complete their finishing lap.
 		carposition = new int[PlayerPrefs.GetInt ("cars")];
 	}

@@ -42,6 +42,9 @@ public class mainmenu : MonoBehaviour {
 		if (!PlayerPrefs.HasKey ("cash")) {
 			PlayerPrefs.SetInt ("cash",0);
 		}
+		if (!PlayerPrefs.HasKey ("carselect")) {
+			PlayerPrefs.SetInt ("carselect",1);
+		}
 		if (!PlayerPrefs.HasKey ("lockme")) {
 			PlayerPrefs.SetInt ("lockme",1);
 		}
@@ -65,6 +68,9 @@ public class mainmenu : MonoBehaviour {
 	}
 	public void selectenvoirment(int en){
 		PlayerPrefs.SetInt ("envoirment",en);
+	}
+	public void selectcar(int en){
+		PlayerPrefs.SetInt ("carselect",en);
 	}
 	public void selectmode(int en){
 		PlayerPrefs.SetInt ("scenario",en);
