@@ -63,12 +63,10 @@ public class gamecode : MonoBehaviour {
 		gamefinished = false;
 		gamenext = false;
 		adkey = true;
-		// Shows the inspector value of time; it is overwritten two lines down and shown again only
-		// once the timer coroutine starts ticking.
-		timer.text = time.ToString ();
 		totallap = PlayerPrefs.GetInt ("lappref");
 		// Time mode allows 100 seconds per lap, e.g. 3 laps gives 300 seconds.
 		time = totallap * 100;
+		timer.text = time.ToString ();
 		// Scenario 1 is timed and 2 is elimination; scenario 3 has no flag here and is detected
 		// through loadedLevel 3 instead.
 		if (PlayerPrefs.GetInt ("scenario") == 1) {
@@ -216,21 +214,21 @@ public class gamecode : MonoBehaviour {
 				// A mode advances only when this race's lap count is at or above the stored
 				// progress, and progress stops at 10, which matches the ten level buttons in the
 				// menu.
-				if (totallap <= PlayerPrefs.GetInt ("timemode")) {
+				if (totallap >= PlayerPrefs.GetInt ("timemode")) {
 					if (PlayerPrefs.GetInt ("timemode") < 10) {
 						PlayerPrefs.SetInt ("timemode", PlayerPrefs.GetInt ("timemode") + 1);
 					}
 				}
 			}
 			if (isterminator) {
-				if (totallap <= PlayerPrefs.GetInt ("elimmode")) {
+				if (totallap >= PlayerPrefs.GetInt ("elimmode")) {
 					if (PlayerPrefs.GetInt ("elimmode") < 10) {
 						PlayerPrefs.SetInt ("elimmode", PlayerPrefs.GetInt ("elimmode") + 1);
 					}
 				}
 			}
 			if (Application.loadedLevel == 3) {
-				if (totallap <= PlayerPrefs.GetInt ("checkmode")) {
+				if (totallap >= PlayerPrefs.GetInt ("checkmode")) {
 					if (PlayerPrefs.GetInt ("checkmode") < 10) {
 						PlayerPrefs.SetInt ("checkmode", PlayerPrefs.GetInt ("checkmode") + 1);
 					}

@@ -22,6 +22,8 @@ public class lapcounter : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		lapstotal = PlayerPrefs.GetInt ("lappref");
+		finish = false;
+		center = false;
 		// One slot for each AI car, in the order they complete their finishing lap.
 		carposition = new int[PlayerPrefs.GetInt ("cars")];
 	}

@@ -11,10 +11,9 @@ public class myai : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		print (Vector3.Distance (transform.position, cubes [i].position).ToString ());
-		// Moves on to the next waypoint within 2 units. There is no wrap, so passing the last one
-		// goes out of range.
+		// Moves on to the next waypoint within 2 units, and from the last one back to the first.
 		if (Vector3.Distance (transform.position, cubes [i].position) < 2f) {
-			i++;
+			i = (i + 1) % cubes.Length;
 		}
 		transform.LookAt (cubes [i]);
 	}
