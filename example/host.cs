@@ -40,7 +40,7 @@ public class host {
 			click (words [1], words.Skip (2).FirstOrDefault ());
 			break;
 		case "wait":
-			for (int i = (int) (float.Parse (words [1], CultureInfo.InvariantCulture) / Engine.frameTime); i > 1; i--)
+			for (int i = (int) Math.Round (float.Parse (words [1], CultureInfo.InvariantCulture) / Engine.frameTime); i > 1; i--)
 				Engine.Frame ();
 			break;
 		case "drive":
