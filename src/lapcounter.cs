@@ -36,9 +36,7 @@ public class lapcounter : MonoBehaviour {
 	void OnTriggerEnter(Collider cl){
 		if (isstart) {
 			if (cl.gameObject.tag == "racer1") {
-				// racer1 is recorded on reaching 3 laps, while the other racers are recorded on
-				// reaching 2.
-				if (cars.laps [1] == 3) {
+				if (cars.laps [1] == 2) {
 					carposition [pos] = 1;
 					pos++;
 				}
