@@ -58,7 +58,7 @@ public class gamecode : MonoBehaviour {
 		}
 	void Start () {
 		carfornumber = FindObjectsOfType<car_number> ();
-		print (string.Empty + (carfornumber.Length));
+		print (carfornumber.Length);
 
 		gamefinished = false;
 		gamenext = false;
@@ -89,9 +89,9 @@ public class gamecode : MonoBehaviour {
 		buttons [1].SetActive (true);
 		isacc = false;
 		isplay = false;
-		AudioListener[] audioSources =FindObjectsOfType(typeof(AudioListener)) as AudioListener[];
-		for(int i=0;i< audioSources.Length;i++){ 
-			audioSources[i].enabled=true;
+		AudioListener[] listeners =FindObjectsOfType<AudioListener> ();
+		for(int i=0;i< listeners.Length;i++){ 
+			listeners[i].enabled=true;
 		}
 		isplay = true;
 		Time.timeScale = 1f;
@@ -263,7 +263,7 @@ public class gamecode : MonoBehaviour {
 		Time.timeScale = 1f;
 
 		// Unmutes audio that pause() muted before leaving the scene.
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=false;
 		}
@@ -274,14 +274,14 @@ public class gamecode : MonoBehaviour {
 		// setting panel.
 		PlayerPrefs.SetInt ("menu", 1);
 		Time.timeScale = 1f;
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=false;
 		}
 		Application.LoadLevel (1);
 	}
 	public void continuescene(){
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=false;
 		}
@@ -324,7 +324,7 @@ public class gamecode : MonoBehaviour {
 			else
 			{ GameObject.FindGameObjectWithTag ("ads").GetComponent<GoogleMobileAdsDemoScript> ().ShowIntersitial ();}
 		}
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=true;
 		}
@@ -334,13 +334,13 @@ public class gamecode : MonoBehaviour {
 		PlayerPrefs.SetInt ("racer2",1);
 		Time.timeScale = 1f;
 		pausepanel.SetActive (false);
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=false;
 		}
 	}
 	public void resumelevel(){
-		AudioSource[] aud =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] aud =FindObjectsOfType<AudioSource> ();
 		for(int i=0;i< aud.Length;i++){ 
 			aud[i].mute=false;
 		}
