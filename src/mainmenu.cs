@@ -69,11 +69,11 @@ public class mainmenu : MonoBehaviour {
 	public void selectenvoirment(int en){
 		PlayerPrefs.SetInt ("envoirment",en);
 	}
-	public void selectcar(int en){
-		PlayerPrefs.SetInt ("carselect",en);
+	public void selectcar(int car){
+		PlayerPrefs.SetInt ("carselect",car);
 	}
-	public void selectmode(int en){
-		PlayerPrefs.SetInt ("scenario",en);
+	public void selectmode(int scenario){
+		PlayerPrefs.SetInt ("scenario",scenario);
 	}
 	public void openmode(GameObject gm){
 		mode.SetActive (true);
@@ -83,10 +83,10 @@ public class mainmenu : MonoBehaviour {
 		envoirment.SetActive (false);
 		carselection.SetActive (true);
 	}
-	public void play(int k){
+	public void play(int laps){
 		image.SetActive (true);
 		loading.SetActive (true);
-		PlayerPrefs.SetInt ("lappref",k);
+		PlayerPrefs.SetInt ("lappref",laps);
 		// racer2loose1 switches between the AdMob interstitial and a Unity ad on each play. It is
 		// set only when an AdMob ad was ready.
 		if (PlayerPrefs.GetInt ("racer2loose1") == 0) {
