@@ -7,7 +7,7 @@ public class horsseanim : MonoBehaviour {
 	int i;
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (emi ());
+		StartCoroutine (cycle ());
 	}
 	
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class horsseanim : MonoBehaviour {
 	/// Cycles the sprites forever; i wraps to 0 after the last one, so the loop condition stays
 	/// true.
 	/// </summary>
-	IEnumerator emi(){
+	IEnumerator cycle(){
 		while (i<=tx.Length) {
 			GetComponent<UnityEngine.UI.Image> ().sprite = tx [i];
 			yield return new WaitForSeconds (speed);

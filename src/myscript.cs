@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class myscript : MonoBehaviour {
-	Vector3 vc;
+	Vector3 startposition;
 	Vector3 vc1;
 	// Use this for initialization
 	void Start () {
 		// Stores the starting position.
-		vc = transform.position;
+		startposition = transform.position;
 	}
 	
 	// Update is called once per frame
